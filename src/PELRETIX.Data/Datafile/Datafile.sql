@@ -1,0 +1,324 @@
+-- The datafile's schema: each table and column that the loaders read, under the names they read.
+-- Make a datafile with: sqlite3 my.datafile < Datafile.sql
+-- Columns that the loaders read as required (numbers and flags) default to 0. Flags are 0/1.
+
+CREATE TABLE datafile (
+	ID INTEGER PRIMARY KEY,
+	UserID INTEGER DEFAULT 0,
+	Name TEXT
+);
+
+-- joined on DatafileID: it has no ID column, so that the datafile's own ID is read
+CREATE TABLE datafile_temperature (
+	DatafileID INTEGER,
+	TempService REAL,
+	TempShort REAL,
+	TempLong REAL
+);
+
+CREATE TABLE family (
+	ID INTEGER PRIMARY KEY,
+	ParentID INTEGER,
+	OldID INTEGER,
+	OldParentID INTEGER,
+	DatafileID INTEGER,
+	Assessment TEXT,
+	InstallationID INTEGER,
+	AnchorType TEXT,
+	DesignMethods TEXT,
+	Steel TEXT,
+	ImgID INTEGER,
+	Sort INTEGER DEFAULT 0,
+	C1215 INTEGER DEFAULT 0,
+	C1620 INTEGER DEFAULT 0,
+	C2025 INTEGER DEFAULT 0,
+	PrestressedSlabs INTEGER DEFAULT 0,
+	UseCategoryA INTEGER DEFAULT 0,
+	UseCategoryB INTEGER DEFAULT 0,
+	UseCategoryC INTEGER DEFAULT 0,
+	UseCategoryD INTEGER DEFAULT 0,
+	SaveText1 TEXT,
+	SaveText2 TEXT,
+	SaveSecText TEXT,
+	CE_Approved INTEGER DEFAULT 0,
+	Fire_Approval INTEGER DEFAULT 0
+);
+
+CREATE TABLE family_information (
+	ID INTEGER PRIMARY KEY,
+	familyID INTEGER DEFAULT 0,
+	languageID INTEGER DEFAULT 0,
+	Approval TEXT,
+	Type TEXT,
+	Anchorname TEXT,
+	Text TEXT,
+	PdfID INTEGER,
+	PdfApprovalID INTEGER
+);
+
+CREATE TABLE family_basematerial (
+	ID INTEGER PRIMARY KEY,
+	FamilyID INTEGER DEFAULT 0,
+	MaterialID INTEGER DEFAULT 0,
+	Name TEXT,
+	Category TEXT,
+	ImageID INTEGER
+);
+
+CREATE TABLE temperature (
+	ID INTEGER PRIMARY KEY,
+	FamilyID INTEGER DEFAULT 0,
+	TempKey INTEGER DEFAULT 0,
+	MinTemp REAL DEFAULT 0,
+	ShortTerm REAL DEFAULT 0,
+	LongTerm REAL DEFAULT 0
+);
+
+CREATE TABLE anchor (
+	ID INTEGER PRIMARY KEY,
+	FamilyID INTEGER DEFAULT 0,
+	Dim TEXT,
+	CminC1620 REAL DEFAULT 0,
+	D0 REAL DEFAULT 0,
+	Dv REAL DEFAULT 0,
+	GammaMc REAL DEFAULT 0,
+	H0 REAL DEFAULT 0,
+	Hef REAL DEFAULT 0,
+	Hmin REAL DEFAULT 0,
+	HminC1215 REAL DEFAULT 0,
+	HminC1620 REAL DEFAULT 0,
+	ShearGammaMs REAL DEFAULT 0,
+	SminC1215 REAL DEFAULT 0,
+	SminC1620 REAL DEFAULT 0,
+	Sort REAL DEFAULT 0,
+	TensGammaMs REAL DEFAULT 0,
+	TensNrks REAL DEFAULT 0,
+	C1620GammaMc REAL DEFAULT 0,
+	C1620T1 REAL DEFAULT 0,
+	C1620T2 REAL DEFAULT 0,
+	C1620T3 REAL DEFAULT 0,
+	C1620T4 REAL DEFAULT 0,
+	C1620T5 REAL DEFAULT 0,
+	C1215GammaMc REAL DEFAULT 0,
+	C1215T1 REAL DEFAULT 0,
+	C1215T2 REAL DEFAULT 0,
+	C1215T3 REAL DEFAULT 0,
+	C1215T4 REAL DEFAULT 0,
+	C1215T5 REAL DEFAULT 0,
+	BendMrks REAL DEFAULT 0,
+	BendGammaMs REAL DEFAULT 0,
+	BCHmin REAL DEFAULT 0,
+	AVrks REAL DEFAULT 0,
+	ASmin REAL DEFAULT 0,
+	ASmag REAL DEFAULT 0,
+	AScrsp REAL DEFAULT 0,
+	AScrn REAL DEFAULT 0,
+	ANrks REAL DEFAULT 0,
+	ANrkp REAL DEFAULT 0,
+	ANrkpT5 REAL DEFAULT 0,
+	ANrkpT4 REAL DEFAULT 0,
+	ANrkpT3 REAL DEFAULT 0,
+	ANrkpT2 REAL DEFAULT 0,
+	ANrkpT1 REAL DEFAULT 0,
+	Alf REAL DEFAULT 0,
+	AK REAL DEFAULT 0,
+	AGammavrks REAL DEFAULT 0,
+	AGammavrkcp REAL DEFAULT 0,
+	AGammavrkc REAL DEFAULT 0,
+	AGammanrkp REAL DEFAULT 0,
+	AGammanrkc REAL DEFAULT 0,
+	AGammanrks REAL DEFAULT 0,
+	AGammacrsp REAL DEFAULT 0,
+	PictureText TEXT,
+	Secondary2 TEXT,
+	Secondary3 TEXT,
+	Secondary4 TEXT,
+	N0rksp REAL DEFAULT 0,
+	LanguageID INTEGER,
+	ParentID INTEGER,
+	UserID INTEGER,
+	OldID INTEGER,
+	OldParentID INTEGER,
+	DatafileID INTEGER,
+	SortDim INTEGER,
+	ACmin REAL DEFAULT 0,
+	ACmag REAL DEFAULT 0,
+	ACcrsp REAL DEFAULT 0,
+	ACcrn REAL DEFAULT 0,
+	AC5060 REAL DEFAULT 0,
+	AC4050 REAL DEFAULT 0,
+	AC3037 REAL DEFAULT 0,
+	CB_Smag REAL DEFAULT 0,
+	CB_Scr REAL DEFAULT 0,
+	CB_Cmag REAL DEFAULT 0,
+	CB_Ccr REAL DEFAULT 0,
+	BC_GammaMc REAL DEFAULT 0,
+	BC_C1620_Hmin REAL DEFAULT 0,
+	BC_C1620_GammaMc REAL DEFAULT 0,
+	BC_C1620_Cmin REAL DEFAULT 0,
+	BC_C1620_Smin REAL DEFAULT 0,
+	BCSmin REAL DEFAULT 0,
+	BC_C1620_F0RkT5 REAL DEFAULT 0,
+	BC_C1620_F0RkT4 REAL DEFAULT 0,
+	BC_C1620_F0RkT3 REAL DEFAULT 0,
+	BC_C1620_F0RkT2 REAL DEFAULT 0,
+	BC_C1620_F0RkT1 REAL DEFAULT 0,
+	BC_C1215_F0RkT5 REAL DEFAULT 0,
+	BC_C1215_F0RkT4 REAL DEFAULT 0,
+	BC_C1215_F0RkT3 REAL DEFAULT 0,
+	BC_C1215_F0RkT2 REAL DEFAULT 0,
+	BC_C1215_F0RkT1 REAL DEFAULT 0,
+	A_s REAL DEFAULT 0,
+	BCCmin REAL DEFAULT 0,
+	Cmin REAL DEFAULT 0,
+	D REAL DEFAULT 0,
+	Df REAL DEFAULT 0,
+	Dnom REAL DEFAULT 0,
+	Hnom REAL DEFAULT 0,
+	N0rkc1 REAL DEFAULT 0,
+	NutHeight REAL DEFAULT 0,
+	ShearVrks REAL DEFAULT 0,
+	txtSort REAL DEFAULT 0,
+	MRks REAL DEFAULT 0,
+	GammaMs REAL DEFAULT 0,
+	CcrN_C1215 REAL DEFAULT 0,
+	CcrN_C1620 REAL DEFAULT 0,
+	BC_F0Rk_C1215 REAL DEFAULT 0,
+	BC_F0Rk_C1620 REAL DEFAULT 0
+);
+
+-- LEFT JOINed to anchor on anchorID: an anchor without a row here gets 0 and false
+CREATE TABLE anchor_fire (
+	ID INTEGER PRIMARY KEY,
+	anchorID INTEGER,
+	approved INTEGER,
+	C2025FireApproved INTEGER,
+	M0rksfiR30 REAL,
+	M0rksfiR60 REAL,
+	M0rksfiR90 REAL,
+	M0rksfiR120 REAL,
+	methodA_Smin REAL,
+	methodA_Cmin REAL,
+	methodA_NrksfiR30 REAL,
+	methodA_NrksfiR60 REAL,
+	methodA_NrksfiR90 REAL,
+	methodA_NrksfiR120 REAL,
+	methodA_NrkpfiR30 REAL,
+	methodA_NrkpfiR60 REAL,
+	methodA_NrkpfiR90 REAL,
+	methodA_NrkpfiR120 REAL,
+	methodA_VrksfiR30 REAL,
+	methodA_VrksfiR60 REAL,
+	methodA_VrksfiR90 REAL,
+	methodA_VrksfiR120 REAL,
+	methodA_GammaMfi REAL,
+	methodA_Gammainst REAL,
+	methodB_Scrfi REAL,
+	methodB_Ccrfi REAL,
+	methodB_Smin REAL,
+	methodB_Cmin REAL,
+	methodB_GammaMfi REAL,
+	methodB_Gammainst REAL,
+	methodB_FRkfiR30 REAL,
+	methodB_FRkfiR60 REAL,
+	methodB_FRkfiR90 REAL,
+	methodB_FRkfiR120 REAL
+);
+
+CREATE TABLE anchor_information (
+	ID INTEGER PRIMARY KEY,
+	anchorID INTEGER DEFAULT 0,
+	languageID INTEGER DEFAULT 0,
+	Text1 TEXT,
+	Text2 TEXT,
+	Secondary TEXT
+);
+
+CREATE TABLE anchor_basematerial (
+	ID INTEGER PRIMARY KEY,
+	AnchorID INTEGER DEFAULT 0,
+	MaterialID INTEGER DEFAULT 0,
+	Name TEXT,
+	Enable INTEGER DEFAULT 0,
+	Category TEXT,
+	ImageID INTEGER,
+	Hmin REAL DEFAULT 0,
+	Cmin REAL DEFAULT 0,
+	Smin1ag REAL DEFAULT 0,
+	Smin2ag REAL DEFAULT 0,
+	Smin1fe REAL DEFAULT 0,
+	Smin2fe REAL DEFAULT 0,
+	Smin REAL DEFAULT 0,
+	SminAg REAL DEFAULT 0,
+	PssScr REAL DEFAULT 0,
+	PssCcr REAL DEFAULT 0,
+	FireApproved INTEGER,
+	Fire_Scrfi REAL,
+	Fire_Ccrfi REAL,
+	Fire_Smin REAL,
+	Fire_Cmin REAL,
+	Fire_GammaMfi REAL,
+	Fire_Gammainst REAL
+);
+
+CREATE TABLE anchor_bulkstrength (
+	ID INTEGER PRIMARY KEY,
+	AnchorID INTEGER DEFAULT 0,
+	AnchorBaseMatID INTEGER DEFAULT 0,
+	BulkDensityID INTEGER DEFAULT 0,
+	BaseMaterialID INTEGER DEFAULT 0,
+	StrengthClass TEXT,
+	CompStrFb REAL DEFAULT 0,
+	BulkDensity REAL DEFAULT 0,
+	Enable INTEGER DEFAULT 0,
+	FrkT1 REAL DEFAULT 0,
+	FrkT2 REAL DEFAULT 0,
+	FrkT3 REAL DEFAULT 0,
+	FrkT4 REAL DEFAULT 0,
+	FrkT5 REAL DEFAULT 0,
+	GammaMc REAL DEFAULT 0,
+	F0Rk REAL DEFAULT 0,
+	FireApproved INTEGER,
+	Fire_FRkfiR30 REAL,
+	Fire_FRkfiR60 REAL,
+	Fire_FRkfiR90 REAL,
+	Fire_FRkfiR120 REAL
+);
+
+CREATE TABLE assortment (
+	ID INTEGER PRIMARY KEY,
+	AnchorID INTEGER DEFAULT 0,
+	Letter TEXT,
+	tfixMin REAL DEFAULT 0,
+	tfixMax REAL DEFAULT 0,
+	tfix REAL DEFAULT 0
+);
+
+CREATE TABLE assortment_information (
+	ID INTEGER PRIMARY KEY,
+	AssortmentID INTEGER DEFAULT 0,
+	languageID INTEGER DEFAULT 0,
+	ArtNr TEXT,
+	RealName TEXT
+);
+
+CREATE TABLE BaseMaterial (
+	ID INTEGER PRIMARY KEY,
+	DatafileID INTEGER DEFAULT 0,
+	Name TEXT,
+	Category TEXT,
+	ImageID INTEGER
+);
+
+CREATE TABLE Bulk_Strength (
+	ID INTEGER PRIMARY KEY,
+	BaseMaterialID INTEGER DEFAULT 0,
+	StrenghtClass TEXT,
+	CompStrFb REAL,
+	BulkDensity REAL DEFAULT 0
+);
+
+CREATE TABLE helpfiles (
+	ID INTEGER PRIMARY KEY,
+	wordID INTEGER DEFAULT 0
+);
