@@ -8,7 +8,7 @@ namespace Helper
 	public static class Helper
 	{
 		private static int selectedLanguage = 1;
-		private static Dictionary<string, int> contestLanguages = new Dictionary<string, int>();
+		private static Dictionary<string, int> contextLanguages = new Dictionary<string, int>();
 
 		public static int getSelectedLanguage()
 		{
@@ -24,19 +24,19 @@ namespace Helper
 		/// Gives the language set for the calling module, else the selected language
 		/// </summary>
 		/// <param name="module">name of the calling module (a ProgramType)</param>
-		public static int GetContestLanguageID(string module)
+		public static int GetContextLanguageID(string module)
 		{
 			int languageID;
-			if (contestLanguages.TryGetValue(module, out languageID))
+			if (contextLanguages.TryGetValue(module, out languageID))
 			{
 				return languageID;
 			}
 			return selectedLanguage;
 		}
 
-		public static void SetContestLanguageID(string module, int languageID)
+		public static void SetContextLanguageID(string module, int languageID)
 		{
-			contestLanguages[module] = languageID;
+			contextLanguages[module] = languageID;
 		}
 	}
 }

@@ -152,7 +152,7 @@ namespace PELRETIX.Data.Tests
 
 			// a module's own language goes before the selected one, for the module that loaded the datafile
 			Helper.Helper.setSelectedLanguage(2);
-			Helper.Helper.SetContestLanguageID(ProgramType.MU_Static_Calculator.ToString(), 1);
+			Helper.Helper.SetContextLanguageID(ProgramType.MU_Static_Calculator.ToString(), 1);
 			Family calculatorFamily = Load(rows, ProgramType.MU_Static_Calculator).families[0];
 			Assert.Equal("Anchor", calculatorFamily.Anchorname);
 			Assert.Equal("Zinc", calculatorFamily.anchors[0].Text1);

@@ -359,7 +359,7 @@ namespace PELRETIX.Data
         public string GetText1()
         {
             string txt = "";
-            int langID = Helper.Helper.GetContestLanguageID(CallingModule.ToString());
+            int langID = Helper.Helper.GetContextLanguageID(CallingModule.ToString());
             if (this.anchor_infos.OrderBy(x => x.LanguageID).LastOrDefault(x => x.LanguageID == langID || x.LanguageID == 1) != null)
             {
                 if (this.anchor_infos.OrderBy(x => x.LanguageID).LastOrDefault(x => x.LanguageID == langID || x.LanguageID == 1).Text1.Length > 0)
@@ -379,7 +379,7 @@ namespace PELRETIX.Data
         public string GetText2()
         {
             string txt = "";
-            int langID = Helper.Helper.GetContestLanguageID(CallingModule.ToString());
+            int langID = Helper.Helper.GetContextLanguageID(CallingModule.ToString());
             if (this.anchor_infos.OrderBy(x => x.LanguageID).LastOrDefault(x => x.LanguageID == langID || x.LanguageID == 1) != null)
             {
                 if (this.anchor_infos.OrderBy(x => x.LanguageID).LastOrDefault(x => x.LanguageID == langID || x.LanguageID == 1).Text2.Length > 0)
@@ -398,7 +398,7 @@ namespace PELRETIX.Data
         public string GetSecondary()
         {
             string txt = "";
-            int langID = Helper.Helper.GetContestLanguageID(CallingModule.ToString());
+            int langID = Helper.Helper.GetContextLanguageID(CallingModule.ToString());
             if (this.anchor_infos.OrderBy(x => x.LanguageID).LastOrDefault(x => x.LanguageID == langID || x.LanguageID == 1) != null)
             {
                 if (this.anchor_infos.OrderBy(x => x.LanguageID).LastOrDefault(x => x.LanguageID == langID || x.LanguageID == 1).Secondary.Length > 0)

@@ -106,7 +106,7 @@ namespace PELRETIX.Data
 		{
 			var module = CallingModule.ToString();
 			string foundName = "";
-			int langID = Helper.Helper.GetContestLanguageID(module);
+			int langID = Helper.Helper.GetContextLanguageID(module);
 			var found = family_infos.OrderBy(x => x.LanguageID).Where(x => x.LanguageID == langID ||
 						  x.LanguageID == 1).LastOrDefault();
 			if (found != null)
@@ -126,7 +126,7 @@ namespace PELRETIX.Data
 		public string GetApproval()
 		{
 			string foundApp = "";
-			int langID = Helper.Helper.GetContestLanguageID(CallingModule.ToString());
+			int langID = Helper.Helper.GetContextLanguageID(CallingModule.ToString());
 			var found = family_infos.OrderBy(x => x.LanguageID).Where(x => x.LanguageID == langID ||
 						  x.LanguageID == 1).LastOrDefault();
 			if (found != null)
@@ -146,7 +146,7 @@ namespace PELRETIX.Data
 		public string GetFamilyType()
 		{
 			string foundN = "";
-			int langID = Helper.Helper.GetContestLanguageID(CallingModule.ToString());
+			int langID = Helper.Helper.GetContextLanguageID(CallingModule.ToString());
 			var found = family_infos.OrderBy(x => x.LanguageID).Where(x => x.LanguageID == langID ||
 						  x.LanguageID == 1).LastOrDefault();
 			if (found != null)
@@ -166,7 +166,7 @@ namespace PELRETIX.Data
 		public string GetText()
 		{
 			string foundN = "";
-			int langID = Helper.Helper.GetContestLanguageID(CallingModule.ToString());
+			int langID = Helper.Helper.GetContextLanguageID(CallingModule.ToString());
 			var found = family_infos.OrderBy(x => x.LanguageID).Where(x => x.LanguageID == langID ||
 						  x.LanguageID == 1).LastOrDefault();
 			if (found != null)
@@ -185,7 +185,7 @@ namespace PELRETIX.Data
 		public int GetPdfID()
 		{
 			int foundN = family_infos.FirstOrDefault(x => x.LanguageID == 1).PdfID;
-			int langID = Helper.Helper.GetContestLanguageID(CallingModule.ToString());			
+			int langID = Helper.Helper.GetContextLanguageID(CallingModule.ToString());			
 			var found = family_infos.FirstOrDefault(x => x.LanguageID == langID);
 			if (found != null)
 			{
@@ -199,7 +199,7 @@ namespace PELRETIX.Data
 		public int GetPdfApprovalID()
 		{
 			int foundN = family_infos.FirstOrDefault(x => x.LanguageID == 1).PdfApprovalID;
-			int langID = Helper.Helper.GetContestLanguageID(CallingModule.ToString());
+			int langID = Helper.Helper.GetContextLanguageID(CallingModule.ToString());
 			var found = family_infos.FirstOrDefault(x => x.LanguageID == langID);
 			if (found != null)
 			{
