@@ -186,11 +186,11 @@ namespace PELRETIX.Data
 
         public ProgramType CallingModule { get; set; }
 
-        internal static List<Anchor> GetAll(int connection, int id, ProgramType caller)
+        internal static List<Anchor> GetAll(int connection, int familyID, ProgramType caller)
         {
             List<Anchor> toReturn = new List<Anchor>();
 
-            string sql="select *, anchor.ID from anchor LEFT JOIN anchor_fire ON anchor_fire.anchorID = anchor.ID WHERE FamilyID = "+id;
+            string sql="select *, anchor.ID from anchor LEFT JOIN anchor_fire ON anchor_fire.anchorID = anchor.ID WHERE FamilyID = "+familyID;
 
             GenericSQLiteSelectionForCdt selection = HelperSQLite.getSelection(connection, sql);
 

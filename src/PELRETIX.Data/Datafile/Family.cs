@@ -55,10 +55,10 @@ namespace PELRETIX.Data
 		public int PdfID { get { return GetPdfID(); } }
 		public int PdfApprovalID { get { return GetPdfApprovalID(); } }
 
-		internal static List<Family> GetAll(int connection, int id, ProgramType module)
+		internal static List<Family> GetAll(int connection, int datafileID, ProgramType module)
 		{
 			var all = new List<Family>();
-			string sql = "SELECT * FROM family WHERE DatafileID = " + id;
+			string sql = "SELECT * FROM family WHERE DatafileID = " + datafileID;
 			foreach (GenericSQLiteRow row in HelperSQLite.getSelection(connection, sql).rows)
 			{
 				var fam = new Family();				

@@ -25,17 +25,17 @@ namespace PELRETIX.Data
 			string sql = @"select * from family_information WHERE familyID = " + familyID;
 			foreach (GenericSQLiteRow row in HelperSQLite.getSelection(connection, sql).rows)
 			{				
-				FamilyInformation z = new FamilyInformation();
-				z.ID = row.GetInt("ID");
-				z.FamilyID = row.GetInt("familyID");
-				z.LanguageID = row.GetInt("languageID");
-				z.Approval = row.GetString("Approval", true);
-				z.Type = row.GetString("Type", true);
-				z.Anchor = row.GetString("Anchorname", true);
-				z.Text = row.GetString("Text", true);
-				z.PdfID = row.GetInt("PdfID", true);
-				z.PdfApprovalID = row.GetInt("PdfApprovalID", true);
-				all.Add(z);
+				FamilyInformation info = new FamilyInformation();
+				info.ID = row.GetInt("ID");
+				info.FamilyID = row.GetInt("familyID");
+				info.LanguageID = row.GetInt("languageID");
+				info.Approval = row.GetString("Approval", true);
+				info.Type = row.GetString("Type", true);
+				info.Anchor = row.GetString("Anchorname", true);
+				info.Text = row.GetString("Text", true);
+				info.PdfID = row.GetInt("PdfID", true);
+				info.PdfApprovalID = row.GetInt("PdfApprovalID", true);
+				all.Add(info);
 			}
 			return all;
 		}		
