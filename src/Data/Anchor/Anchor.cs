@@ -264,7 +264,7 @@ namespace PELRETIX.Data
                 Anch.OldID = genericRow.GetInt("OldID", true);
                 Anch.OldParentID = genericRow.GetInt("OldParentID", true);
                 Anch.DatafileID = genericRow.GetInt("DatafileID", true);
-                Anch.SortDim = (decimal)genericRow.GetInt("SortDim", true);
+                Anch.SortDim = genericRow.GetInt("SortDim", true);
                 Anch.ACmin = genericRow.GetDecimal("ACmin", false);
                 Anch.ACmag = genericRow.GetDecimal("ACmag", false);
                 Anch.ACcrsp = genericRow.GetDecimal("ACcrsp", false);

@@ -104,9 +104,8 @@ namespace PELRETIX.Data
 
 		public string GetAnchorName()
 		{
-			var module = CallingModule.ToString();
 			string foundName = "";
-			int langID = Helper.Helper.GetContextLanguageID(module);
+			int langID = Helper.Helper.GetContextLanguageID(CallingModule.ToString());
 			var found = family_infos.OrderBy(x => x.LanguageID).Where(x => x.LanguageID == langID ||
 						  x.LanguageID == 1).LastOrDefault();
 			if (found != null)
