@@ -16,9 +16,9 @@ namespace PELRETIX.Data
         internal static List<AssortmentInformation> GetAll(int connection, int assortmentID)
         {
             var result = new List<AssortmentInformation>();
-            var selection = "select * from assortment_information WHERE AssortmentID = " + assortmentID.ToString();
-            var rows = HelperSQLite.getSelection(connection, selection);
-            foreach (var row in rows.rows)
+            var sql = "select * from assortment_information WHERE AssortmentID = " + assortmentID.ToString();
+            var selection = HelperSQLite.getSelection(connection, sql);
+            foreach (var row in selection.rows)
             {
                 var item = new AssortmentInformation();
                 item.ID = row.GetInt("ID", false);

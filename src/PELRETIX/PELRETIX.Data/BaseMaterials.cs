@@ -16,9 +16,9 @@ namespace PELRETIX.Data
         internal static List<BaseMaterial> GetAll(int connection, int id)
         {
             var result = new List<BaseMaterial>();
-            var selection = "select * from BaseMaterial";
-            var rows = HelperSQLite.getSelection(connection, selection);
-            foreach (var row in rows.rows)
+            var sql = "select * from BaseMaterial";
+            var selection = HelperSQLite.getSelection(connection, sql);
+            foreach (var row in selection.rows)
             {
                 var item = new BaseMaterial();
                 item.ID = row.GetInt("ID", false);
@@ -44,9 +44,9 @@ namespace PELRETIX.Data
         internal static List<Bulk_Strenght> GetAll(int connection,int basematerialID)
         {
             var result = new List<Bulk_Strenght>();
-            var selection = "SELECT * FROM Bulk_Strength WHERE BaseMaterialID = " + basematerialID.ToString();
-            var rows = HelperSQLite.getSelection(connection, selection);
-            foreach (var row in rows.rows)
+            var sql = "SELECT * FROM Bulk_Strength WHERE BaseMaterialID = " + basematerialID.ToString();
+            var selection = HelperSQLite.getSelection(connection, sql);
+            foreach (var row in selection.rows)
             {
                 var item = new Bulk_Strenght();
                 item.ID = row.GetInt("ID", false);
@@ -94,9 +94,9 @@ namespace PELRETIX.Data
         internal static List<AnchorBaseMaterial> GetAll(int connection, int anchorID)
         {
             var result = new List<AnchorBaseMaterial>();
-            var selection = "SELECT * FROM anchor_basematerial WHERE AnchorID = " + anchorID.ToString();
-            var rows = HelperSQLite.getSelection(connection, selection);
-            foreach (var row in rows.rows)
+            var sql = "SELECT * FROM anchor_basematerial WHERE AnchorID = " + anchorID.ToString();
+            var selection = HelperSQLite.getSelection(connection, sql);
+            foreach (var row in selection.rows)
             {
                 var item = new AnchorBaseMaterial();
                 item.ID = row.GetInt("ID", false);
@@ -157,9 +157,9 @@ namespace PELRETIX.Data
         internal static List<AnchorBulk_Strenght> GetAll(int connection, int anchorID)
         {
             var result = new List<AnchorBulk_Strenght>();
-            var selection = "SELECT * FROM anchor_bulkstrength WHERE AnchorID = " + anchorID.ToString();
-            var rows = HelperSQLite.getSelection(connection, selection);
-            foreach (var row in rows.rows)
+            var sql = "SELECT * FROM anchor_bulkstrength WHERE AnchorID = " + anchorID.ToString();
+            var selection = HelperSQLite.getSelection(connection, sql);
+            foreach (var row in selection.rows)
             {
                 var item = new AnchorBulk_Strenght();
                 item.ID = row.GetInt("ID", false);
@@ -202,9 +202,9 @@ namespace PELRETIX.Data
         internal static List<FamilyBaseMaterial> GetAll(int connection, int familyID)
         {
             var result = new List<FamilyBaseMaterial>();
-            var selection = "SELECT * FROM family_basematerial WHERE FamilyID = " + familyID.ToString();
-            var rows = HelperSQLite.getSelection(connection, selection);
-            foreach (var row in rows.rows)
+            var sql = "SELECT * FROM family_basematerial WHERE FamilyID = " + familyID.ToString();
+            var selection = HelperSQLite.getSelection(connection, sql);
+            foreach (var row in selection.rows)
             {
                 var item = new FamilyBaseMaterial();
                 item.ID = row.GetInt("ID", false);
